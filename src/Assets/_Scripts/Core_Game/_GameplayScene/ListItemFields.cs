@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ListItemFields : MonoBehaviour {
+    public Text Name;
+    public Image spriteImage;
+    public Image EquippedImage;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SkillsImageHolderUI : MonoBehaviour {
+    public string SkillOne, SkillTwo, SkillThree;
+}
