@@ -44,7 +44,7 @@ public class UI : MonoBehaviour
         {
             return;
         }
-        MAIN_VAR.SetSelectedSPID(MAIN_VAR.GetSelectedSPID());
+        MAIN_VAR.SetChosenSpecialistBySPID();
         FindObjectOfType<ListItemSetter>().FillList("SP");
     }
     public void DeleteSelectedEQID()

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class MaterialData
+{
+    public string name;
+    public int quantity;
+}

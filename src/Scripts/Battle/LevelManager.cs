@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// the raid's "LevelManager" object; FinishRaidSystem sits beside it
+public class LevelManager : MonoBehaviour
+{
+}
