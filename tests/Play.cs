@@ -27,13 +27,7 @@ public static class Play
         }
         Application.persistentDataPath = folder ?? Directory.CreateTempSubdirectory().FullName;
         UnityEngine.Random.InitState(7);
-        Engine.AddScene("Boot", () =>
-        {
-            GameObject go = new GameObject("MAIN_VAR");
-            go.AddComponent<MAIN_VAR>();
-            go.AddComponent<SaveController>();
-        });
-        Engine.AddScene("MainMenu", () => { });
+        Scenes.Register();
     }
 
     public static void Boot()
@@ -41,5 +35,26 @@ public static class Play
         SceneManager.LoadScene("Boot");
         Engine.Frame();
         Engine.Frame();
+    }
+
+    // Commands as the example host takes them from its input.
+    public static void Do(params string[] commands)
+    {
+        foreach (string command in commands) Program.Execute(command);
+    }
+
+    public static GameObject Find(string name, int n = 1)
+    {
+        return Engine.Objects.Where(go => go.name == name).ElementAt(n - 1);
+    }
+
+    public static T Find<T>(string name, int n = 1)
+    {
+        return Find(name, n).GetComponent<T>();
+    }
+
+    public static string[] Texts(string name)
+    {
+        return Engine.Objects.Where(go => go.name == name).Select(go => go.GetComponent<UnityEngine.UI.Text>().text).ToArray();
     }
 }
