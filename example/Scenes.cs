@@ -13,6 +13,7 @@ public static class Scenes
         Engine.AddScene("MainMenu", MainMenu);
         Engine.AddScene("Equipment", Equipment);
         Engine.AddScene("Specialists", Specialists);
+        Engine.AddScene("MainGame", MainGame);
     }
 
     static void Boot()
@@ -62,6 +63,139 @@ public static class Scenes
         stats.MainCanvas = canvas.AddComponent<Canvas>();
         Labels(stats, canvas.transform);
         Button("Equip", ui.EquipSelectedSPID);
+    }
+
+    // The raid: the Ranger below, the Cube Slime boss above, a plain monster aside.
+    static void MainGame()
+    {
+        Camera(false);
+        GameObject levelManager = Make("LevelManager");
+        LevelManager manager = levelManager.AddComponent<LevelManager>();
+        levelManager.AddComponent<FinishRaidSystem>().DBOM = levelManager.AddComponent<DataBaseOfMaterialsForUpgrade>();
+        GameObject damageNumber = DamageNumberPrefab();
+
+        GameObject player = Body("Player", "Player", "ranger_idle", new Vector3(0, -4), 0.5f);
+        player.AddComponent<Rigidbody2D>();
+        player.AddComponent<Moving>();
+        Stats stats = player.AddComponent<Stats>();
+        stats.LM = manager;
+        stats.sliderHP = Make("HP").AddComponent<Slider>();
+        stats.textHP = Label("HPText", null);
+
+        GameObject arrow = Projectile("Arrow", false);
+        GameObject bow = Make("Bow", player.transform);
+        bow.AddComponent<Shooting>().BulletTexture = arrow;
+        SkillCooldown cooldown = bow.AddComponent<SkillCooldown>();
+        RangerSkillOne one = bow.AddComponent<RangerSkillOne>();
+        one.Bullet = arrow;
+        one.sc = cooldown;
+        RangerSkillTwo two = bow.AddComponent<RangerSkillTwo>();
+        two.Bullet = arrow;
+        two.SkillDamage = 20;
+        two.SkillCritChanceBonus = 5;
+        two.SkillCritDmgBonus = 20;
+        two.sc = cooldown;
+        bow.AddComponent<RangerSkillThree>().sc = cooldown;
+        Make("Aim", bow.transform).AddComponent<LookAtMouse>();
+
+        GameObject boss = Monster("boss_cube", new Vector3(0, 4), 1f, damageNumber);
+        boss.GetComponent<MonsterEngine>().isBoss = true;
+        boss.GetComponent<MonsterStats>().SetMonsterStats(3000, 0f, 50, 0, 10, 1f, 10, 0, 10);
+        BossHealthBar bar = boss.AddComponent<BossHealthBar>();
+        GameObject bossBar = Make("BossBar");
+        foreach (FieldInfo field in typeof(BossHealthBar).GetFields())
+        {
+            if (field.FieldType != typeof(Slider)) continue;
+            Slider slider = Make(field.Name, bossBar.transform).AddComponent<Slider>();
+            slider.maxValue = 100;
+            field.SetValue(bar, slider);
+        }
+        bar.textHP = Label("BossHP", bossBar.transform);
+        RaidBossCubeSlimeEngine slime = boss.AddComponent<RaidBossCubeSlimeEngine>();
+        slime.PartSlime = SlimePartPrefab();
+        slime.BossSprites = new Sprite[5];
+        for (int i = 0; i < 5; i++) slime.BossSprites[i] = Resources.Load<Sprite>("boss_cube_" + (i + 1));
+        GameObject bossSkills = Make("BossSkills", boss.transform);
+        bossSkills.AddComponent<RaidBossCubeSlimeSkills>().BulletTexture = Projectile("BossBullet", true);
+        Make("BossAim", bossSkills.transform).AddComponent<LookAtPlayer>();
+
+        GameObject monster = Monster("slime", new Vector3(8, 0), 0.7f, damageNumber);
+        monster.GetComponent<MonsterStats>().SetMonsterStats(1000, 1f, 20, 0, 5, 1f, 5, 0, 0);
+        monster.AddComponent<MonsterHealthBar>().HealthBar = Make("HealthBar", monster.transform);
+
+        GameObject meteor = Engine.Prefab("Meteor");
+        meteor.AddComponent<Collider2D>().radius = 1f;
+        MeteorMechanic mechanic = meteor.AddComponent<MeteorMechanic>();
+        mechanic.Filler = Make("Filler", meteor.transform).transform;
+        mechanic.Filler.localScale = new Vector3(0, 0, 1);
+        Make("Meteors").AddComponent<MeteorsSpawner>().MeteorPrefab = meteor;
+
+        GameObject skillsBar = Make("SkillsBar");
+        SkillsImageHolderUI images = skillsBar.AddComponent<SkillsImageHolderUI>();
+        images.SkillOne = "ranger_skill1";
+        images.SkillTwo = "ranger_skill2";
+        images.SkillThree = "ranger_skill3";
+        SkillsCooldownUI skillsUI = skillsBar.AddComponent<SkillsCooldownUI>();
+        skillsUI.SIHUI = images;
+        skillsUI.sc = cooldown;
+        skillsUI.SkillOne = SkillIcon("SkillOne", skillsBar.transform, out skillsUI.skillTxtOne);
+        skillsUI.SkillTwo = SkillIcon("SkillTwo", skillsBar.transform, out skillsUI.skillTxtTwo);
+        skillsUI.SkillThree = SkillIcon("SkillThree", skillsBar.transform, out skillsUI.skillTxtThree);
+    }
+
+    static GameObject Body(string name, string tag, string sprite, Vector3 position, float radius)
+    {
+        GameObject go = Make(name);
+        go.tag = tag;
+        go.transform.position = position;
+        go.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(sprite);
+        go.AddComponent<Collider2D>().radius = radius;
+        return go;
+    }
+
+    static GameObject Monster(string name, Vector3 position, float radius, GameObject damageNumber)
+    {
+        GameObject monster = Body(name, "Monster", name, position, radius);
+        monster.AddComponent<MonsterStats>();
+        monster.AddComponent<MonsterEngine>().DamageDisplayer = damageNumber;
+        return monster;
+    }
+
+    static GameObject Projectile(string name, bool touchPlayer)
+    {
+        GameObject projectile = Engine.Prefab(name);
+        projectile.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(name);
+        projectile.AddComponent<Rigidbody2D>();
+        projectile.AddComponent<Collider2D>().radius = 0.2f;
+        projectile.AddComponent<BulletSeeker>().touchPlayer = touchPlayer;
+        return projectile;
+    }
+
+    static GameObject SlimePartPrefab()
+    {
+        GameObject part = Engine.Prefab("SlimePart");
+        part.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("slime_part");
+        part.AddComponent<Rigidbody2D>();
+        part.AddComponent<Collider2D>().radius = 0.3f;
+        part.AddComponent<LookAtObject>().enabled = false;
+        part.AddComponent<RaidBossCubeSlimeDroopedParts>();
+        return part;
+    }
+
+    static GameObject DamageNumberPrefab()
+    {
+        GameObject number = Engine.Prefab("DamageNumber");
+        number.AddComponent<DamageNumber>().text = number.AddComponent<Text>();
+        number.AddComponent<DamageDisplayFlow>();
+        return number;
+    }
+
+    static GameObject SkillIcon(string name, Transform parent, out Text cooldown)
+    {
+        GameObject icon = Make(name, parent);
+        icon.AddComponent<Image>();
+        cooldown = Label("Cooldown", icon.transform);
+        return icon;
     }
 
     // What the Equipment and Specialists scenes share: the list of "EQ" or "SP" rows, the

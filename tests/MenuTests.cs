@@ -55,6 +55,7 @@ public class MenuTests
         Assert.Equal("Specialists", Engine.ActiveScene);
         Play.Do("click Back", "click Raid");
         Assert.Equal("CubeSlime", MAIN_VAR.levelType);
+        Assert.Equal("MainGame", Engine.ActiveScene);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class RewardTests
@@ -36,20 +35,11 @@ public class RewardTests
     static FinishRaidSystem EnterRaid()
     {
         Play.Fresh();
-        FinishRaidSystem finish = null;
-        Engine.AddScene("MainGame", () =>
-        {
-            GameObject lm = new GameObject("LevelManager");
-            lm.AddComponent<LevelManager>();
-            finish = lm.AddComponent<FinishRaidSystem>();
-            finish.DBOM = lm.AddComponent<DataBaseOfMaterialsForUpgrade>();
-        });
         Play.Boot();
-        SceneManager.LoadScene("MainGame");
-        Engine.Frame();
+        Play.Do("click Raid", "wait 0.02");
         MAIN_VAR.isUsingSkill = true;
         MAIN_VAR.BoostSpeed = 1f;
-        return finish;
+        return Play.Find<FinishRaidSystem>("LevelManager");
     }
 
     [Fact]
