@@ -167,7 +167,7 @@ namespace UnityEngine
             return Guard(() => m.Invoke(mb, args));
         }
 
-        public static object Guard(Func<object> action)
+        internal static object Guard(Func<object> action)
         {
             try
             {

@@ -30,8 +30,6 @@ namespace UnityEngine
 
         public void SetActive(bool value) { active = value; }
 
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         internal void Attach(Component c)
         {
             c.gameObject = this;

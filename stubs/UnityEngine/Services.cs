@@ -73,7 +73,7 @@ namespace UnityEngine
 
     public static class LayerMask
     {
-        public static int NameToLayer(string layerName) { return layerName == "UI" ? 5 : layerName == "Default" ? 0 : -1; }
+        public static int NameToLayer(string layerName) { return layerName == "UI" ? 5 : -1; }
     }
 
     public class WaitForSeconds

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class WeaponDictionary
 {
     // base stats of a weapon at a random rarity
@@ -28,7 +26,6 @@ public class WeaponDictionary
                     shellType = "No shell"
                 };
             default:
-                Debug.Log("WEAPONDICTIONARY::Unknown weapon: " + iconName);
                 return null;
         }
     }
