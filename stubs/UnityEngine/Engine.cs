@@ -98,7 +98,7 @@ namespace UnityEngine
             }
             foreach (Repeated r in repeats.ToList())
             {
-                if (r.owner.destroyed || r.owner.gameObject.destroyed) repeats.Remove(r);
+                if (r.owner.destroyed) repeats.Remove(r);
                 else if (r.next <= now + Epsilon)
                 {
                     r.next += r.rate;
@@ -307,7 +307,7 @@ namespace UnityEngine
                 if (t == typeof(MonoBehaviour)) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.Name.Contains("children") || f.Name == "parentTransform") continue;
+                    if (t == typeof(Transform) && (f.Name == "children" || f.Name == "parentTransform")) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }
