@@ -112,7 +112,10 @@ public static class Program
         Camera camera = go.GetComponent<Camera>();
         if (camera != null) line += string.Format(CultureInfo.InvariantCulture, " (camera size {0:0.#})", camera.orthographicSize);
         SpriteRenderer sprite = go.GetComponent<SpriteRenderer>();
-        if (sprite != null) line += " <" + sprite.sprite + "> at " + go.transform.position;
+        if (sprite != null) line += " <" + sprite.sprite + ">";
+        Vector3 position = go.transform.position, scale = go.transform.localScale;
+        if (sprite != null || !position.Equals(Vector3.zero)) line += " at " + position;
+        if (!scale.Equals(new Vector3(1, 1, 1))) line += string.Format(CultureInfo.InvariantCulture, " scale ({0:F2}, {1:F2}, {2:F2})", scale.x, scale.y, scale.z);
         Console.WriteLine(line);
         foreach (Transform child in go.transform)
         {
