@@ -17,6 +17,11 @@ public class MainVarTests
         Assert.Equal(205, MAIN_VAR.CalcMainDMG);
         Assert.True(File.Exists(Play.SaveFile));
         Assert.Equal("MainMenu", Engine.ActiveScene);
+
+        // booting again keeps the first MAIN_VAR and drops the new one
+        MAIN_VAR first = MAIN_VAR.MV;
+        Play.Boot();
+        Assert.True(MAIN_VAR.MV != null && MAIN_VAR.MV == first);
     }
 
     [Fact]
@@ -99,5 +104,13 @@ public class MainVarTests
         Assert.True(hit.isCrit);
         Assert.Equal((int)(270 * 1.3f), hit.critDamage);
         Assert.InRange(hit.damage, (int)(270 * 2.3f * 0.9f), (int)(270 * 2.3f * 1.3f * 1.1f));
+
+        // SL damage 50 adds 2 crit chance at 20, 10 crit damage at 40, 200 HP and MP at 50
+        MAIN_VAR.GetChosenWeapon().shellOptions[2].value = 50;
+        Engine.Run(0.3f);
+        Assert.Equal(22, MAIN_VAR.CalcMainCritChance);
+        Assert.Equal(140, MAIN_VAR.CalcMainCritDmg);
+        Assert.Equal(200 + 200, MAIN_VAR.CalcMaxHP);
+        Assert.Equal(70 + 200, MAIN_VAR.CalcMaxMP);
     }
 }

@@ -90,6 +90,13 @@ public class RaidTests
         Assert.Equal(1f, MAIN_VAR.BoostSpeed);
         Play.Do("wait 0.3");
         Assert.Equal(3f, MAIN_VAR.CalcSpeed);
+
+        // under 15 attack speed skill two shoots once and frees the Ranger
+        Raid(0, -10);
+        MAIN_VAR.GetChosenWeapon().hitRate = 0;
+        Play.Do("wait 0.4", "key Alpha2", "wait 0.6");
+        Assert.False(MAIN_VAR.isUsingSkill);
+        Assert.True(Play.Find<Shooting>("Bow").enabled);
     }
 
     [Fact]
@@ -208,7 +215,7 @@ public class RaidTests
         stats.TakeDamage(10, "Melee", 0, "Fire");
         Assert.InRange(stats.curHP, 131, 134);
         stats.curHP = 135;
-        stats.TakeDamage(0, "Ranged", 1, "Water");
+        stats.TakeDamage(0, "Ranged", 100, "Water");
         Assert.Equal(135 - (100 - 13), stats.curHP);
         Assert.Equal(Color.red, Play.Find<SpriteRenderer>("Player").color);
 

@@ -82,6 +82,7 @@ namespace UnityEngine
         public const float Rad2Deg = (float)(180 / Math.PI);
 
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
     public static class Random

@@ -350,7 +350,7 @@ public class MAIN_VAR : MonoBehaviour
     private void Awake() {
         if(MV != null)
         {
-            Destroy(MV);
+            Destroy(gameObject);
         }else
         {
             MV = this;
@@ -562,8 +562,8 @@ public class MAIN_VAR : MonoBehaviour
         CalcMainDMGMax = (int) (CalcMainDMG * 1.1f);
 
         CalcMainHitRate = baseMainHitRate + chosenWeapon.hitRate + CalcSPBonusHitrate + plusHitrate;
-        CalcMainCritChance = chosenWeapon.critChance + plusCritC;
-        CalcMainCritDmg = chosenWeapon.critDamage + plusCritD;
+        CalcMainCritChance = chosenWeapon.critChance + CalcSPBonusCritChance + plusCritC;
+        CalcMainCritDmg = chosenWeapon.critDamage + CalcSPBonusCritDamage + plusCritD;
 
         CalcDmgToMonsters = plusDmgMonsters;
         CalcDmgToBosses = plusDmgBosses;
@@ -585,7 +585,8 @@ public class MAIN_VAR : MonoBehaviour
         CalcGoldGaining = plusGold;
         CalcMatsGaining = plusMats;
 
-        CalcMaxHP += baseHP;
+        CalcMaxHP += baseHP + CalcSPBonusHP;
+        CalcMaxMP += baseMP + CalcSPBonusMP;
 
         
     }

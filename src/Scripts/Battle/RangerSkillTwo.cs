@@ -41,7 +41,7 @@ public class RangerSkillTwo : MonoBehaviour
     IEnumerator ActivateSkillSet()
     {
         amountOfHits = (int)(MAIN_VAR.CalcAttackSpeed / 15f);
-        float delay = 0.5f / amountOfHits;
+        float delay = 0.5f / Mathf.Max(amountOfHits, 1);
         for (int i = 0; i<=amountOfHits; i++)
         {
             Shoot();

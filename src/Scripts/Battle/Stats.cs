@@ -54,7 +54,7 @@ public class Stats : MonoBehaviour
                 resis = MAIN_VAR.CalcResShadow;
                 break;
         }
-        eDmg *= (100 - resis); //*multiplier
+        eDmg *= (100 - resis) / 100f; //*multiplier
         if (eDmg < 0)
         {
             eDmg = 0;
