@@ -744,9 +744,9 @@ public class MAIN_VAR : MonoBehaviour
     public static string GetFriendlyAmount(int amount){
         string inArgs ="";
         if (amount >= 1000000 && amount < 1000000000) {
-            inArgs = string.Format("{0:f2}m", (float)(((float)amount)/1000000f));
+            inArgs = string.Format("{0:f2}m", amount/1000000f);
         } else if(amount >= 1000000000){
-            inArgs = string.Format("{0:F2}b", (float)(((float)amount)/1000000000f));
+            inArgs = string.Format("{0:F2}b", amount/1000000000f);
         }else{
             inArgs = string.Format ("{0:n0}", amount);
         }
@@ -763,9 +763,9 @@ public class MAIN_VAR : MonoBehaviour
         float critDamageAmout = 0;
         if(UnityEngine.Random.Range(0,100) < myCritChance)
         {
-            critDamageAmout = calcDamage * ((float)(CalcMainCritDmg + critDmgAdd)/100f);
+            critDamageAmout = calcDamage * ((CalcMainCritDmg + critDmgAdd)/100f);
             calcDamage += critDamageAmout; // CRIT DAMAGE HITTED!
-            calcEleDamage += calcEleDamage * ((float)(CalcMainCritDmg + critDmgAdd)/100f); //ELE REATES LIKE CRIT DAMAGE
+            calcEleDamage += calcEleDamage * ((CalcMainCritDmg + critDmgAdd)/100f); //ELE REATES LIKE CRIT DAMAGE
             isCrit = true;
         }
 
@@ -773,8 +773,8 @@ public class MAIN_VAR : MonoBehaviour
        
         if(UnityEngine.Random.Range(0,100) < mySoftChance)
         {
-            calcDamage += calcDamage*((float)(CalcSoftDamage)/100f); // SOFT DAMAGE HITTED!
-            calcEleDamage += calcEleDamage *((float)(CalcSoftDamage)/100f);
+            calcDamage += calcDamage*(CalcSoftDamage/100f); // SOFT DAMAGE HITTED!
+            calcEleDamage += calcEleDamage *(CalcSoftDamage/100f);
         }
 
         calcDamage = UnityEngine.Random.Range(calcDamage*0.9f,calcDamage*1.1f); //range

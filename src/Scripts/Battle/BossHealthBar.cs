@@ -20,14 +20,13 @@ public class BossHealthBar : MonoBehaviour
 
     void Update()
     {
-        hpPerc = (float)MS.hp/(float)MS.maxHP*100; 
+        hpPerc = (float)MS.hp/MS.maxHP*100; 
         textHP.text = MS.hp+"/"+MS.maxHP + " ("+hpPerc+"%)";
-        float percH = (float)((float)MS.hp/(float)MS.maxHP)*100;
-        if (percH >= 40)
+        if (hpPerc >= 40)
         {
-            if (percH >= 80)
+            if (hpPerc >= 80)
             {
-                if (percH < 100)
+                if (hpPerc < 100)
                 {
                     HP80to100.transform.gameObject.SetActive(true);
                     HP60to80.transform.gameObject.SetActive(true);
@@ -42,9 +41,9 @@ public class BossHealthBar : MonoBehaviour
                     HP0to20.value = 20;
                 }
             }
-            else if (percH >= 60)
+            else if (hpPerc >= 60)
             {
-                if (percH < 80)
+                if (hpPerc < 80)
                 {
                     HP80to100.transform.gameObject.SetActive(false);
                     HP60to80.transform.gameObject.SetActive(true);
@@ -60,7 +59,7 @@ public class BossHealthBar : MonoBehaviour
             }
             else
             {
-                if (percH < 60)
+                if (hpPerc < 60)
                 {
                     HP80to100.transform.gameObject.SetActive(false);
                     HP60to80.transform.gameObject.SetActive(false);
@@ -76,9 +75,9 @@ public class BossHealthBar : MonoBehaviour
         }
         else
         {
-            if (percH >= 20)
+            if (hpPerc >= 20)
             {
-                if (percH < 40)
+                if (hpPerc < 40)
                 {
                     HP80to100.transform.gameObject.SetActive(false);
                     HP60to80.transform.gameObject.SetActive(false);
@@ -92,7 +91,7 @@ public class BossHealthBar : MonoBehaviour
             }
             else
             {
-                if (percH < 20)
+                if (hpPerc < 20)
                 {
                     HP80to100.transform.gameObject.SetActive(false);
                     HP60to80.transform.gameObject.SetActive(false);

@@ -56,7 +56,7 @@ public class MonsterEngine : MonoBehaviour
             finalDef = (int)(finalDef * MAIN_VAR.CalculateLevelMultiplier(-levelDifference));
         }
 
-        int result = (int)(dmgToDeal - finalDef);
+        int result = dmgToDeal - finalDef;
         
         if (result <= 0)
         {

@@ -22,7 +22,7 @@ public class RaidBossCubeSlimeEngine : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float percentage = (float)MS.hp / (float)MS.maxHP * 100;
+        float percentage = (float)MS.hp / MS.maxHP * 100;
         if (percentage > 40)
         {
             if (percentage > 60)

@@ -22,7 +22,7 @@ public class ListItemSetter : MonoBehaviour {
 			{
 				if(wD.type == "Bow")
 				{
-					GameObject template = (GameObject)Instantiate(Template, Container.transform, false);
+					GameObject template = Instantiate(Template, Container.transform, false);
 					ShowEQInfo sEQInfo = template.GetComponent<ShowEQInfo>();
 					sEQInfo.eqID = wD.id;
 					ListItemFields textFields = template.GetComponent<ListItemFields>();
@@ -35,7 +35,7 @@ public class ListItemSetter : MonoBehaviour {
 		{
 			foreach(SpecialistData sD in MAIN_VAR.SD)
 			{
-				GameObject template = (GameObject)Instantiate(Template, Container.transform, false);
+				GameObject template = Instantiate(Template, Container.transform, false);
 				ShowSPInfo sEQInfo = template.GetComponent<ShowSPInfo>();
 				sEQInfo.SPID = sD.id;
                 ListItemFields textFields = template.GetComponent<ListItemFields>();
