@@ -673,8 +673,8 @@ public class MAIN_VAR : MonoBehaviour
     }
 
     public static void DeleteWeaponByEQID(int EQID){
-        WeaponData w8 = wd.Find(weapon => weapon.id == EQID);
-        wd.Remove(w8);
+        WeaponData deletedWeapon = wd.Find(weapon => weapon.id == EQID);
+        wd.Remove(deletedWeapon);
 
         SetSelectedEQID(-1);
     }
@@ -760,11 +760,11 @@ public class MAIN_VAR : MonoBehaviour
         float calcDamage = ((CalcMainDMG+damageBaseAdd)*damageMultiplier);
         float calcEleDamage = CalcElementalDamage*damageMultiplier;
         int myCritChance = CalcMainCritChance + critChanceAdd;
-        float critDamageAmout = 0;
+        float critDamageAmount = 0;
         if(UnityEngine.Random.Range(0,100) < myCritChance)
         {
-            critDamageAmout = calcDamage * ((CalcMainCritDmg + critDmgAdd)/100f);
-            calcDamage += critDamageAmout; // CRIT DAMAGE HITTED!
+            critDamageAmount = calcDamage * ((CalcMainCritDmg + critDmgAdd)/100f);
+            calcDamage += critDamageAmount; // CRIT DAMAGE HITTED!
             calcEleDamage += calcEleDamage * ((CalcMainCritDmg + critDmgAdd)/100f); //ELE REATES LIKE CRIT DAMAGE
             isCrit = true;
         }
@@ -788,7 +788,7 @@ public class MAIN_VAR : MonoBehaviour
             resisDown = 0,
             isCrit = isCrit,
             weaponLevel = GetChosenWeapon().upgradeLevel,
-            critDamage = (int)critDamageAmout,
+            critDamage = (int)critDamageAmount,
             dmgToBosses = CalcDmgToBosses,
             dmgToMonsters = CalcDmgToMonsters
         };
@@ -933,9 +933,9 @@ public class MAIN_VAR : MonoBehaviour
         {
             foreach (WeaponData weaponData in wd)
             {
-                var v = new WeaponDictionary().GetWeaponBaseStatsByName(weaponData.iconNameRsrc, weaponData.rarityLevel);
-                weaponData.dmg = v.dmg;
-                Debug.Log(v.dmg);
+                var baseStats = new WeaponDictionary().GetWeaponBaseStatsByName(weaponData.iconNameRsrc, weaponData.rarityLevel);
+                weaponData.dmg = baseStats.dmg;
+                Debug.Log(baseStats.dmg);
             }
         }
     }

@@ -81,9 +81,9 @@ public class MonsterEngine : MonoBehaviour
 
    
 
-    public void HealPercent(int v)
+    public void HealPercent(int percent)
     {
-        MS.hp += (int)(MS.maxHP*v/100f);
+        MS.hp += (int)(MS.maxHP*percent/100f);
         if (MS.hp > MS.maxHP)
         {
             MS.hp = MS.maxHP;

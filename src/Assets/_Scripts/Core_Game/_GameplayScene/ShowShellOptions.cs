@@ -45,8 +45,8 @@ public class ShowShellOptions : MonoBehaviour
             {
                 Text newTxtToShow = (Instantiate(OptionShellPrefab, ShowShellPanel.transform, false)).GetComponent<Text>();
 
-                string k = option.isPercent ? "%" : "";
-                newTxtToShow.text = string.Format("[{0}] {1}: {2}{3}",option.optionType, option.optionName, option.value, k);
+                string unit = option.isPercent ? "%" : "";
+                newTxtToShow.text = string.Format("[{0}] {1}: {2}{3}",option.optionType, option.optionName, option.value, unit);
                 newTxtToShow.color = MAIN_VAR.GetShellTypeColor(option.optionType);
                 if (option.value < 0)
                 {

@@ -42,10 +42,10 @@ public class MainMenuStats : MonoBehaviour
         UIHitPoints.text = string.Format("Hitpoints: {0}", MAIN_VAR.CalcMaxHP);
 
         WeaponData weaponData = MAIN_VAR.GetChosenWeapon();
-        string x = string.Format("{0} {1} +{2}", MAIN_VAR.GetRarityName(weaponData.rarityLevel), weaponData.name, weaponData.upgradeLevel);
-        string y = string.Format("{0} - {1} , hit rate: {2}", MAIN_VAR.CalcMainDMGMin, MAIN_VAR.CalcMainDMGMax, MAIN_VAR.CalcMainHitRate);
-        string z = string.Format("{0}% to deal {1}% critical damage", MAIN_VAR.CalcMainCritChance, MAIN_VAR.CalcMainCritDmg);
-        UIMainWeapon.text = x + "\n" + y + "\n" + z;
+        string weaponName = string.Format("{0} {1} +{2}", MAIN_VAR.GetRarityName(weaponData.rarityLevel), weaponData.name, weaponData.upgradeLevel);
+        string damageAndHitRate = string.Format("{0} - {1} , hit rate: {2}", MAIN_VAR.CalcMainDMGMin, MAIN_VAR.CalcMainDMGMax, MAIN_VAR.CalcMainHitRate);
+        string critical = string.Format("{0}% to deal {1}% critical damage", MAIN_VAR.CalcMainCritChance, MAIN_VAR.CalcMainCritDmg);
+        UIMainWeapon.text = weaponName + "\n" + damageAndHitRate + "\n" + critical;
 
         UIElementalDmg.text = string.Format("Elemental damage: {0}", MAIN_VAR.CalcElementalDamage);
         UISoftDmg.text = string.Format("{0}% to deal {1}% soft damage", MAIN_VAR.CalcSoftChance, MAIN_VAR.CalcSoftDamage);

@@ -79,8 +79,8 @@ public class ShowEQInfo : MonoBehaviour
             {
                 Text txtShellOptions = (Instantiate(TextPrefab, ShowEQPanel.transform, false)).GetComponent<Text>();
 
-                string k = option.isPercent ? "%" : "";
-                txtShellOptions.text = string.Format("[{0}] {1}: {2}{3}", option.optionType, option.optionName, option.value, k);
+                string unit = option.isPercent ? "%" : "";
+                txtShellOptions.text = string.Format("[{0}] {1}: {2}{3}", option.optionType, option.optionName, option.value, unit);
                 txtShellOptions.color = MAIN_VAR.GetShellTypeColor(option.optionType);
                 if (option.value < 0)
                 {
